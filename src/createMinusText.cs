@@ -1,0 +1,50 @@
+using UnityEngine;
+using System.Collections;
+
+/// <summary>
+/// Plays a floating minus-points animation, then runs an optional callback.
+/// </summary>
+public class createMinusText : MonoBehaviour {
+
+    public GameObject minusPointText;
+
+    public delegate void onFinishPlayCoin();
+
+    public void SpawnMinusText(onFinishPlayCoin func)
+    {
+        StartCoroutine(SpawnMinusTextInternal(func));
+    }
+
+    IEnumerator SpawnMinusTextInternal(onFinishPlayCoin func)
+    {
+        var minus = Instantiate(minusPointText, minusPointText.transform.position, minusPointText.transform.rotation) as GameObject;
+        minus.transform.parent = transform;
+        minus.transform.localScale = new Vector3(1, 1, 1);
+        minus.GetComponent<Animator>().enabled = true;
+        minus.SetActive(true);
+
+        // An animation speed of 1.5 shortens the wait before the callback and the cleanup.
+        Animator an = minus.GetComponent<Animator>();
+        an.speed = 1.5f;
+        yield return WaitForAnimation(an);
+
+        if (func != null)
+        {
+            func();
+        }
+
+        Destroy(minus);
+    }
+
+    /// <summary>
+    /// Yields frames until the normalized time of layer 0 reaches the state length.
+    /// </summary>
+    IEnumerator WaitForAnimation(Animator animation)
+    {
+        do
+        {
+            yield return null;
+        } while (animation.GetCurrentAnimatorStateInfo(0).normalizedTime < animation.GetCurrentAnimatorStateInfo(0).length);
+    }
+
+}
