@@ -41,10 +41,12 @@ public class SuccessLevel : MonoBehaviour {
         // Obstacle hits lower the score; only a hit-free run can equal Points.max and earn three
         // stars.
         int pointsWithHits = (playingVar.SuccessPoint - playingVar.hitPoint);
+        int reachedStar = 0;
         //Points and Stars
         if(pointsWithHits == Points.max)
         {
             PlayerPrefs.SetInt(staticVar.player_car.name + "star_" + ((staticVar.currentLevel - 2) + 1), 3);
+            reachedStar = 3;
             starMainLeft.SetActive(true);
             starMainCenter.SetActive(true);
             starMainRight.SetActive(true);
@@ -55,8 +57,6 @@ public class SuccessLevel : MonoBehaviour {
             // point 100 gives 70.
             int SuccessMinCenter = ((playingVar.SuccessPoint - playingVar.SuccessMin) / 2);
             SuccessMinCenter += playingVar.SuccessMin;
-            
-            int reachedStar = 0;
 
             if(pointsWithHits > SuccessMinCenter)
             {
@@ -71,17 +71,17 @@ public class SuccessLevel : MonoBehaviour {
                 reachedStar = 1;
                 starMainLeft.SetActive(true);
             }
+        }
 
-            // On a replay, coins are paid again only when the star count improves.
-            if(lastStars != 0)
+        // On a replay, coins are paid again only when the star count improves, to three stars too.
+        if(lastStars != 0)
+        {
+            if(reachedStar > lastStars)
             {
-                if(reachedStar > lastStars)
-                {
-                    int coins = Points.max / 100;
-                    int coinsmod = Points.max % 100;
+                int coins = Points.max / 100;
+                int coinsmod = Points.max % 100;
 
-                    coineffect(coins, coinsmod);
-                }
+                coineffect(coins, coinsmod);
             }
         }
 

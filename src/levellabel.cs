@@ -59,8 +59,8 @@ public class levellabel : MonoBehaviour {
                 stars[0].GetComponent<UISprite>().spriteName = "starleft";
                 stars[1].GetComponent<UISprite>().spriteName = "starcenter";
                 stars[2].GetComponent<UISprite>().spriteName = "leftlowstar";
-                stars[1].GetComponent<UIWidget>().width = 38;
-                stars[1].GetComponent<UIWidget>().height = 38;
+                stars[2].GetComponent<UIWidget>().width = 38;
+                stars[2].GetComponent<UIWidget>().height = 38;
             }
             else if(ownstars == 3)
             {

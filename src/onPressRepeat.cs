@@ -62,7 +62,7 @@ public class onPressRepeat : MonoBehaviour {
                         }
                     };
                 Heyzap.HZInterstitialAd.SetDisplayListener(listener);
-                Heyzap.HZInterstitialAd.show();
+                Heyzap.HZInterstitialAd.Show();
             }
             else
             {

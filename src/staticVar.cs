@@ -1,0 +1,16 @@
+using UnityEngine;
+
+/// <summary>
+/// Game state shared across scenes: pause, the current scene build index, the chosen car, gold and the
+/// crash count.
+/// </summary>
+public class staticVar {
+
+    public static bool isPause = false;
+    public static int currentLevel = 0;
+    // The last level index: levels 0 to maxLevel give maxLevel + 1 buttons.
+    public const int maxLevel = 14;
+    public static GameObject player_car;
+    public static int gold = PlayerPrefs.GetInt("gold");
+    public static int isCrash = 0;
+}
