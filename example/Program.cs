@@ -9,7 +9,8 @@ using UnityEngine;
 public static class Program
 {
     static void PrintButtons() => Console.WriteLine(string.Join("  ", Scenes.Buttons().Select(b =>
-        b.Level + ":" + b.GetComponent<UISprite>().spriteName + (b.stars[2].GetComponent<UISprite>().spriteName == "starright" ? "***" : ""))));
+        b.Level + ":" + b.GetComponent<UISprite>().spriteName
+        + new string('*', b.stars.Count(s => s.GetComponent<UISprite>().spriteName?.Contains("low") == false)))));
 
     public static void Main()
     {

@@ -108,7 +108,7 @@ public static class Scenes
 
         crash carCrash = l.car.AddComponent<crash>();
         carCrash.properties = l.playing;
-        carCrash.HitObject = Make("HitEffect", active: false);
+        carCrash.HitObject = (GameObject)Resources.Load("effects/HitEffect");
         l.gameOver = Make("GameOver", active: false);
         l.gameOver.AddComponent<gameover>().audioClip = new[] { new AudioClip("lose") };
         carCrash.GameOver = l.gameOver;
