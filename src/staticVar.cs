@@ -8,7 +8,7 @@ public class staticVar {
 
     public static bool isPause = false;
     public static int currentLevel = 0;
-    // The last level index: levels 0 to maxLevel give maxLevel + 1 buttons.
+    // The level grid makes maxLevel + 1 buttons: three rows of five.
     public const int maxLevel = 14;
     public static GameObject player_car;
     public static int gold = PlayerPrefs.GetInt("gold");
