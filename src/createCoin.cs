@@ -47,7 +47,7 @@ public class createCoin : MonoBehaviour {
         do
         {
             yield return null;
-        } while (animation.GetCurrentAnimatorStateInfo(0).normalizedTime < animation.GetCurrentAnimatorStateInfo(0).length);
+        } while (animation.GetCurrentAnimatorStateInfo(0).normalizedTime < 1);
     }
     
 }

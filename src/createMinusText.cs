@@ -37,14 +37,14 @@ public class createMinusText : MonoBehaviour {
     }
 
     /// <summary>
-    /// Yields frames until the normalized time of layer 0 reaches the state length.
+    /// Yields frames until the normalized time of layer 0 reaches 1, the end of one play of the state.
     /// </summary>
     IEnumerator WaitForAnimation(Animator animation)
     {
         do
         {
             yield return null;
-        } while (animation.GetCurrentAnimatorStateInfo(0).normalizedTime < animation.GetCurrentAnimatorStateInfo(0).length);
+        } while (animation.GetCurrentAnimatorStateInfo(0).normalizedTime < 1);
     }
 
 }

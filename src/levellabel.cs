@@ -22,9 +22,8 @@ public class levellabel : MonoBehaviour {
 
         Color newcolor = new Color(1, 1, 1);
         
-        // This condition ignores Level, so when the level after the current one is marked 2 every
-        // button shows as unlocked.
-        if(PlayerPrefs.GetInt(staticVar.player_car.name + "level_" + ((staticVar.currentLevel - 2) + 1)) == 2)
+        // Only the current level's own button shows as unlocked when the current level is marked 2.
+        if(Level == (staticVar.currentLevel - 2) + 1 && PlayerPrefs.GetInt(staticVar.player_car.name + "level_" + ((staticVar.currentLevel - 2) + 1)) == 2)
         {
             status = 2;
         }

@@ -90,13 +90,13 @@ namespace UnityEngine
         public void Play() { }
     }
 
-    public record struct AnimatorStateInfo(float normalizedTime, float length);
+    public record struct AnimatorStateInfo(float normalizedTime);
 
-    /// <summary>No clips: every state has length 0 and ends at once.</summary>
+    /// <summary>No clips: every state ends at once (normalized time 1).</summary>
     public class Animator : Behaviour
     {
         public float speed = 1f;
-        public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex) => new AnimatorStateInfo(0, 0);
+        public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex) => new AnimatorStateInfo(1);
     }
 
     public class Mesh : Object { }

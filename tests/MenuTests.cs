@@ -63,7 +63,8 @@ public class MenuTests : GameTest
             PlayerPrefs.SetInt("Sedanstar_" + level, level);
         }
         PlayerPrefs.SetInt("Sedanlevel_4", 2);
-        Scenes.LevelList(Scenes.Make("Loading", active: false)).SetActive(true);
+        GameObject list = Scenes.LevelList(Scenes.Make("Loading", active: false));
+        list.SetActive(true);
         Engine.Frame(0.1f);
 
         levellabel[] b = Scenes.Buttons();
@@ -75,6 +76,13 @@ public class MenuTests : GameTest
         Assert.Equal("buttonyellow", Sprite(b[3]));
         Assert.Equal("buttongrey", Sprite(b[4]));
         Assert.Equal("rightlowstar/38 lowstarcenter/38 leftlowstar/38", Stars(b[4]));
+
+        // In level 4's scene, its own mark of 2 unlocks no other button.
+        staticVar.currentLevel = 5;
+        list.SetActive(false);
+        list.SetActive(true);
+        Assert.Equal("buttongreen", Sprite(b[0]));
+        Assert.Equal("buttongrey", Sprite(b[4]));
     }
 
     [Fact]
