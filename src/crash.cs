@@ -74,7 +74,7 @@ public class crash : MonoBehaviour {
             UnityEngine.Analytics.Analytics.CustomEvent(eventName, parameters);
 
             // Counts crashes across reloads; onPressRepeat shows an ad once this reaches 2.
-            staticVar.isCrash ++;
+            staticVar.crashCount ++;
         }
         else
         {

@@ -185,7 +185,7 @@ public class levellabel : MonoBehaviour {
     /// </summary>
     void LoadLevel()
     {
-        staticVar.isCrash = 0;
+        staticVar.crashCount = 0;
 
         GameObject s = GameObject.FindWithTag("success");
         if (s != null)

@@ -9,11 +9,11 @@ public class onPressRepeat : MonoBehaviour {
 
         
 
-        if(staticVar.isCrash >= 2)
+        if(staticVar.crashCount >= 2)
         {
 
             // The counter resets before the ad, so the next ad needs two more crashes.
-            staticVar.isCrash = 0;
+            staticVar.crashCount = 0;
                 
                 if (Heyzap.HZInterstitialAd.IsAvailable())
                 {

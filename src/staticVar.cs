@@ -12,5 +12,5 @@ public class staticVar {
     public const int maxLevel = 14;
     public static GameObject player_car;
     public static int gold = PlayerPrefs.GetInt("gold");
-    public static int isCrash = 0;
+    public static int crashCount = 0;
 }

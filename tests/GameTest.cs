@@ -18,7 +18,7 @@ public abstract class GameTest
         staticVar.currentLevel = 0;
         staticVar.player_car = null;
         staticVar.gold = 0;
-        staticVar.isCrash = 0;
+        staticVar.crashCount = 0;
     }
 
     /// <summary>What the game and the stand-ins log while the action runs.</summary>

@@ -112,7 +112,7 @@ public class LevelTests : GameTest
         Assert.False(camera.GetComponent<VehicleCamera>().enabled);
         Assert.Contains(camera.GetComponent<AudioSource>().clip, l.car.GetComponent<crash>().CrashSound);
         Assert.Contains("Analytics GameOver", log);
-        Assert.Equal(1, staticVar.isCrash);
+        Assert.Equal(1, staticVar.crashCount);
 
         Frames(2, 0.5f);
         Assert.False(l.gameOver.activeSelf);
@@ -165,15 +165,15 @@ public class LevelTests : GameTest
         staticVar.currentLevel = 4;
         onPressRepeat retry = Scenes.Make<onPressRepeat>("Retry");
         HZInterstitialAd.Fetch();
-        staticVar.isCrash = 1;
+        staticVar.crashCount = 1;
         Assert.DoesNotContain("HZInterstitialAd", Log(() => Click(retry)));
         Assert.Equal(4, BuildIndex);
 
         Application.LoadLevel(0);
-        staticVar.isCrash = 2;
+        staticVar.crashCount = 2;
         Assert.Contains("an ad shows", Log(() => Click(retry)));
         Assert.Equal(4, BuildIndex);
-        Assert.Equal(0, staticVar.isCrash);
+        Assert.Equal(0, staticVar.crashCount);
 
         Click(Scenes.Make<onpresstomainmenu>("Menu"));
         Assert.Equal(0, staticVar.currentLevel);

@@ -90,7 +90,7 @@ public class MenuTests : GameTest
     {
         Application.LoadLevel(1);
         staticVar.currentLevel = 2;
-        staticVar.isCrash = 3;
+        staticVar.crashCount = 3;
         Scenes.Menu m = Scenes.LayMenu();
         GameObject success = Scenes.Make("Success");
         success.tag = "success";
@@ -105,7 +105,7 @@ public class MenuTests : GameTest
         string log = Log(() => Click(Scenes.Buttons()[0]));
         Assert.False(success.activeSelf);
         Assert.True(m.loading.activeSelf);
-        Assert.Equal(0, staticVar.isCrash);
+        Assert.Equal(0, staticVar.crashCount);
         Assert.Equal(2, staticVar.currentLevel);
         Assert.Equal(2, BuildIndex);
         Assert.Contains("Analytics LoadLevel {Level=1, Car=Sedan", log);
