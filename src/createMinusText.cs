@@ -8,14 +8,14 @@ public class createMinusText : MonoBehaviour {
 
     public GameObject minusPointText;
 
-    public delegate void onFinishPlayCoin();
+    public delegate void onFinishPlayMinusText();
 
-    public void SpawnMinusText(onFinishPlayCoin func)
+    public void SpawnMinusText(onFinishPlayMinusText func)
     {
         StartCoroutine(SpawnMinusTextInternal(func));
     }
 
-    IEnumerator SpawnMinusTextInternal(onFinishPlayCoin func)
+    IEnumerator SpawnMinusTextInternal(onFinishPlayMinusText func)
     {
         var minus = Instantiate(minusPointText, minusPointText.transform.position, minusPointText.transform.rotation) as GameObject;
         minus.transform.parent = transform;
