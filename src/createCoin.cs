@@ -20,7 +20,7 @@ public class createCoin : MonoBehaviour {
     {
         // The template is cloned at its own pose and then reparented under this object with unit
         // scale.
-        var coin = Instantiate(coinTemplate, coinTemplate.transform.position, coinTemplate.transform.rotation) as GameObject;
+        var coin = Instantiate(coinTemplate, coinTemplate.transform.position, coinTemplate.transform.rotation);
         coin.transform.parent = transform;
         coin.transform.localScale = new Vector3(1, 1, 1);
         coin.GetComponent<Animator>().enabled = true;

@@ -19,7 +19,7 @@ public class createLevelOverview : MonoBehaviour {
         // Loop bound maxLevel + 2 creates buttons numbered 1 to maxLevel + 1.
         for (int i = 1; i < (staticVar.maxLevel + 2); i++)
         {
-            GameObject newLevel = Instantiate(levelTemplate) as GameObject;
+            GameObject newLevel = Instantiate(levelTemplate);
             newLevel.transform.parent = transform;
             newLevel.transform.localScale = new Vector3(1, 1, 1);
             newLevel.transform.localPosition = new Vector3(x, y, 0);

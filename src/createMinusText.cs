@@ -17,7 +17,7 @@ public class createMinusText : MonoBehaviour {
 
     IEnumerator SpawnMinusTextInternal(onFinishPlayMinusText func)
     {
-        var minus = Instantiate(minusPointText, minusPointText.transform.position, minusPointText.transform.rotation) as GameObject;
+        var minus = Instantiate(minusPointText, minusPointText.transform.position, minusPointText.transform.rotation);
         minus.transform.parent = transform;
         minus.transform.localScale = new Vector3(1, 1, 1);
         minus.GetComponent<Animator>().enabled = true;
