@@ -8,11 +8,11 @@ public class VehicleCamera : MonoBehaviour {
 
     public Transform target;
     public Vector3[] views;
-    public int Switch = 0;
+    public int currentView = 0;
 
     public void CameraSwitch()
     {
-        Switch = (Switch + 1) % views.Length;
+        currentView = (currentView + 1) % views.Length;
     }
 
     // The crash camera takes over once the run ends.
@@ -22,7 +22,7 @@ public class VehicleCamera : MonoBehaviour {
     }
 
     void LateUpdate () {
-        transform.position = target.position + target.rotation * views[Switch];
+        transform.position = target.position + target.rotation * views[currentView];
         transform.rotation = Quaternion.LookRotation(target.position - transform.position, target.up);
     }
 }
