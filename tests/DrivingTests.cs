@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>J5-J7, J9: driving, pause, sound and music, cameras.</summary>
+/// <summary>Driving, pause, sound and music, cameras.</summary>
 public class DrivingTests : GameTest
 {
     [Fact]

@@ -3,7 +3,7 @@ using Heyzap;
 using UnityEngine;
 using Xunit;
 
-/// <summary>J10-J12: parking and winning, crashes and obstacles, retry and menu.</summary>
+/// <summary>Parking and winning, crashes and obstacles, retry and menu.</summary>
 public class LevelTests : GameTest
 {
     static void Probe(Scenes.Level l, int probe, string message) =>

@@ -3,7 +3,7 @@ using Heyzap;
 using UnityEngine;
 using Xunit;
 
-/// <summary>J1-J4, J8, J16: the menu, the level grid, opening a level, play, settings and reset.</summary>
+/// <summary>The menu, the level grid, opening a level, play, settings and reset.</summary>
 public class MenuTests : GameTest
 {
     [Fact]

@@ -2,7 +2,7 @@ using System;
 using UnityEngine;
 using Xunit;
 
-/// <summary>J13-J15: the back key and exit, Facebook, the offer wall.</summary>
+/// <summary>The back key and exit, Facebook, the offer wall.</summary>
 public class ServiceTests : GameTest
 {
     [Fact]
